@@ -20,7 +20,7 @@ namespace uLink
 
 	public struct NetworkEventHandlerRef
 	{
-		internal NetworkEventHandlerRef(bj entry)
+		internal NetworkEventHandlerRef(HandlerEntry entry)
 		{
 			this.handlerEntry = entry;
 		}
@@ -29,13 +29,13 @@ namespace uLink
 		{
 			if (!object.ReferenceEquals(this.handlerEntry, null))
 			{
-				bj removed = this.handlerEntry;
+				HandlerEntry removed = this.handlerEntry;
 				this.handlerEntry = null;
-				return removed.aeq();
+				return removed.Delete();
 			}
 			return false;
 		}
 
-		private bj handlerEntry;
+		private HandlerEntry handlerEntry;
 	}
 }
