@@ -1,5 +1,3 @@
-using uLinkInternal;
-
 namespace uLinkInternal
 {
 	public static class _Debug
